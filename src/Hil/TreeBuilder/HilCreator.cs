@@ -25,13 +25,13 @@ namespace torneTec.HostCoreServer.HWSystem.Hil
             return item;
         }
 
-        public IDictionary<ModulePosition, IStructureItem> CreateTreeItems(ITopology Topology, IConfigurationItemCreator creator)
+        public IDictionary<ModulePosition, IStructureItem> CreateTreeItems(ITopology topology, IConfigurationItemCreator creator)
         {
             Dictionary<ModulePosition, IStructureItem> actualBrowserElements = new Dictionary<ModulePosition, IStructureItem>();
 
-            if (Topology != null)
+            if (topology != null)
             {
-                var hwElements = Topology.GetElements(null);
+                var hwElements = topology.GetElements(null);
 
                 foreach (IHardwareObject obj in hwElements)
                 {
