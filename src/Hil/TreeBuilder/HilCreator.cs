@@ -31,9 +31,7 @@ namespace torneTec.HostCoreServer.HWSystem.Hil
 
             if (topology != null)
             {
-                var hwElements = topology.GetElements(null);
-
-                foreach (IHardwareObject obj in hwElements)
+                foreach (IHardwareObject obj in topology.GetElements(null))
                 {
                     CreateItems(creator, actualBrowserElements, obj.GetMemento());
                 }
